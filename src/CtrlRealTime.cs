@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using laserPTZ.AI;
-using laserPTZ.HttpModel;
 using laserPTZ.insertForm;
 using log4net;
 using Newtonsoft.Json;
@@ -928,6 +927,96 @@ namespace laserPTZ
                     }).Start();
                 }
             }
+        }
+        /// <summary>
+        /// 右键点击箭头时转动一步：开始转动，短暂停顿后停止，再读取实时位置
+        /// </summary>
+        private void runOneAngle(string direction)
+        {
+            new Thread(() =>
+            {
+                string URL = "http://" + ConfigHelper.GetAppConfig("server").Trim() + "/HCNet/controlWithSpeed?userId=" + m_lUserID + "&realHandle=" + m_lRealHandle + "&deviceIp=" + ip + "&command=" + direction + "&isStop=";
+                Http.http(URL + "0" + "&speed=" + speed, "GET", null);
+                Thread.Sleep(200);
+                Http.http(URL + "1" + "&speed=" + speed, "GET", null);
+                Thread.Sleep(100);//发送停止命令后等待100毫秒再获取实时位置坐标
+                getAngle();
+            }).Start();
+        }
+        #endregion
+
+        #region 巡航线与预置点
+
+        /// <summary>
+        /// 按名称查找下拉项的值，找不到时返回空字符串
+        /// </summary>
+        public string findSelectValue(JArray arr, string name)
+        {
+            if (arr == null) return "";
+            foreach (JToken item in arr)
+            {
+                if (item["selectName"].ToString() == name)
+                {
+                    return item["selectValue"].ToString();
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// 在当前巡航线的当前预置点处插入预置点
+        /// </summary>
+        public void insertPoint(string name)
+        {
+            string dataPar = "?deviceIp=" + ip + "&command=pointInsert&cruiseValue=" + selectLineValue + "&presetValue=" + selectPresetValue + "&pointName=" + Uri.EscapeDataString(name) + "&speed=" + txt_speed.Text + "&stopTime=" + txt_presetStop.Text + "&threshold=" + txt_presetThreshold.Text;
+            string text = Http.http("http://" + ConfigHelper.GetAppConfig("server").Trim() + "/HCNet/cruiseRoute" + dataPar, "POST", null);
+            if (text == "")
+            {
+                MessageBox.Show("服务器异常");
+            }
+            else
+            {
+                getPresetList();
+            }
+        }
+
+        private void cbBox_lineList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cbBox_lineList.SelectedItem == null) return;
+            txt_line.Text = cbBox_lineList.SelectedItem.ToString();
+            getPresetList();
+        }
+
+        private void cbBox_presetList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cbBox_presetList.SelectedItem == null) return;
+            txt_preset.Text = cbBox_presetList.SelectedItem.ToString();
+            selectPresetValue = findSelectValue(PresetArr, txt_preset.Text);
+        }
+
+        private void cb_allLine_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            getPointsViewData();
+        }
+
+        private void track_speed_ValueChanged(object sender, EventArgs e)
+        {
+            speed = track_speed.Value;
+        }
+
+        private void btn_lineEdit_Click(object sender, EventArgs e)
+        {
+            new DialogLineEdit(ip, selectLineValue, cbBox_lineList.Text).ShowDialog();
+        }
+
+        private void btn_presetInsert_Click(object sender, EventArgs e)
+        {
+            new DialogPointInsert().ShowDialog();
+        }
+
+        private void btn_takePhoto_Click(object sender, EventArgs e)
+        {
+            FormMain.formMain.take_Photo(m_lUserID, label_gasValue.Text);
         }
         #endregion
     }

@@ -83,6 +83,9 @@ namespace laserPTZ
             this.panel_title.Name = "panel_title";
             this.panel_title.Size = new System.Drawing.Size(1366, 63);
             this.panel_title.TabIndex = 1;
+            this.panel_title.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel_title_MouseDown);
+            this.panel_title.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panel_title_MouseMove);
+            this.panel_title.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel_title_MouseUp);
             // 
             // btn_sound
             // 

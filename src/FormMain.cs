@@ -431,6 +431,8 @@ namespace laserPTZ
         private void Form1_Load(object sender, EventArgs e)
         {
             formMain = this;
+            isSound = ConfigHelper.GetAppConfig("sound") == "1";
+            btn_sound.BackgroundImage = isSound ? laserPTZ.Properties.Resources.on : laserPTZ.Properties.Resources.off;
             iActulaWidth = Screen.PrimaryScreen.Bounds.Width;//获取显示器屏幕宽度
             iActulaHeight = Screen.PrimaryScreen.Bounds.Height;//高度
             this.Width = iActulaWidth;

@@ -1,9 +1,3 @@
-using laserPTZ.common;
-using laserPTZ.insertForm.dao;
-using laserPTZ.insertForm.dao.impl;
-using laserPTZ.promptBox;
-using laserPTZ.Session;
-using laserPTZ.sql.bean;
 using System;
 using System.Threading;
 using System.Windows.Forms;
