@@ -6,11 +6,20 @@ namespace laserPTZ
     public class ConfigHelper
     {
         /// <summary>
+        /// 程序的配置文件，读写都经过它，修改后的值立即可读
+        /// </summary>
+        private static readonly Configuration config = ConfigurationManager.OpenMappedExeConfiguration(
+            new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
+
+        /// <summary>
         /// 读取appSettings中的配置项
         /// </summary>
         public static string GetAppConfig(string strKey)
         {
-            return ConfigurationManager.AppSettings[strKey];
+            lock (config)
+            {
+                return config.AppSettings.Settings[strKey]?.Value;
+            }
         }
 
         /// <summary>
@@ -18,19 +27,18 @@ namespace laserPTZ
         /// </summary>
         public static void SetAppConfig(string strKey, string value)
         {
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
-            if (config.AppSettings.Settings[strKey] == null)
+            lock (config)
             {
-                config.AppSettings.Settings.Add(strKey, value);
+                if (config.AppSettings.Settings[strKey] == null)
+                {
+                    config.AppSettings.Settings.Add(strKey, value);
+                }
+                else
+                {
+                    config.AppSettings.Settings[strKey].Value = value;
+                }
+                config.Save(ConfigurationSaveMode.Modified);
             }
-            else
-            {
-                config.AppSettings.Settings[strKey].Value = value;
-            }
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
         }
     }
 }

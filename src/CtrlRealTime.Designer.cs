@@ -585,7 +585,9 @@ namespace laserPTZ
             // 
             // cbBox_lineList
             // 
+            this.cbBox_lineList.BackColor = System.Drawing.Color.FromArgb(63, 63, 99);
             this.cbBox_lineList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbBox_lineList.ForeColor = System.Drawing.SystemColors.Info;
             this.cbBox_lineList.Location = new System.Drawing.Point(170, 5);
             this.cbBox_lineList.Name = "cbBox_lineList";
             this.cbBox_lineList.Size = new System.Drawing.Size(130, 28);
@@ -634,7 +636,9 @@ namespace laserPTZ
             // 
             // cbBox_presetList
             // 
+            this.cbBox_presetList.BackColor = System.Drawing.Color.FromArgb(63, 63, 99);
             this.cbBox_presetList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbBox_presetList.ForeColor = System.Drawing.SystemColors.Info;
             this.cbBox_presetList.Location = new System.Drawing.Point(170, 45);
             this.cbBox_presetList.Name = "cbBox_presetList";
             this.cbBox_presetList.Size = new System.Drawing.Size(130, 28);
@@ -959,7 +963,9 @@ namespace laserPTZ
             // 
             // cb_allLine
             // 
+            this.cb_allLine.BackColor = System.Drawing.Color.FromArgb(63, 63, 99);
             this.cb_allLine.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_allLine.ForeColor = System.Drawing.SystemColors.Info;
             this.cb_allLine.Location = new System.Drawing.Point(20, 50);
             this.cb_allLine.Name = "cb_allLine";
             this.cb_allLine.Size = new System.Drawing.Size(150, 28);
@@ -979,8 +985,7 @@ namespace laserPTZ
             // 
             // CtrlRealTime
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(31, 31, 55);
             this.Controls.Add(this.panel_video);
             this.Controls.Add(this.panel_alarm);

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -15,6 +16,14 @@ namespace laserPTZ
             this.StartPosition = FormStartPosition.Manual;
             this.BackColor = Color.Magenta;
             this.TransparencyKey = Color.Magenta;
+        }
+
+        /// <summary>
+        /// TransparencyKey只在Windows上生效；其他平台上透明层无法透明，显示出来会挡住实时页面，所以不显示
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value && Environment.OSVersion.Platform == PlatformID.Win32NT);
         }
     }
 }

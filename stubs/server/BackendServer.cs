@@ -67,6 +67,7 @@ namespace BackendServer
             lock (state)
             {
                 Requests.Add(request.HttpMethod + " " + request.Url.PathAndQuery);
+                Console.WriteLine(Requests[Requests.Count - 1]);
                 reply = Reply(request.Url.AbsolutePath, q, body);
             }
             byte[] bytes = Encoding.UTF8.GetBytes(reply == null ? "" : reply.ToString(Formatting.None));
