@@ -119,7 +119,7 @@ namespace laserPTZ.Tests
             Thread ui = new Thread(() => Application.Run(new FormMain()));
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            Ui.WaitUntil(() => FormMain.formMain != null && FormMain.formMain.Visible);
+            Ui.WaitUntil(() => CtrlHome.ctrlHome != null);
             if (role == "sound")
             {
                 bool on = FormMain.formMain.isSound && FormMain.formMain.btn_sound.BackgroundImage == Properties.Resources.on;

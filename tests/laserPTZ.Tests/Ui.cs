@@ -22,6 +22,7 @@ namespace laserPTZ.Tests
         {
             Server = new BackendServer.BackendServer(ConfigHelper.GetAppConfig("websocket"), "data.json");
             Server.Start();
+            LogHelper.WriteLog("tests start");
             Thread ui = new Thread(() => Application.Run(new FormMain()));
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
@@ -115,10 +116,15 @@ namespace laserPTZ.Tests
         {
             On(Home);
             string id = CtrlHome.moniterArr[k - 1]["monitorPointId"].ToString();
+            string alarmQuery = "/alarm/listNowPage?keyword=" + Uri.EscapeDataString(CtrlHome.moniterArr[k - 1]["monitorPointName"].ToString());
+            WaitUntil(() => !CtrlRealTime.refresh);
+            int queries = Requests().Count(r => r.Contains(alarmQuery));
             On(() => Call(CtrlHome.ctrlHome, "pictureBox" + k + "_Click", null, EventArgs.Empty));
             WaitUntil(() => CtrlRealTime.ctrlRealTime?.monitorId == id && CtrlRealTime.rt_lRealHandle >= 0
                 && FormMain.formMain.panel_insert.Controls.Contains(CtrlRealTime.ctrlRealTime)
-                && Get<ComboBox>(CtrlRealTime.ctrlRealTime, "cbBox_lineList").Items.Count > 0 && !CtrlRealTime.refresh);
+                && Get<ComboBox>(CtrlRealTime.ctrlRealTime, "cbBox_lineList").Items.Count > 0
+                && Requests().Count(r => r.Contains(alarmQuery)) > queries && !CtrlRealTime.refresh);
+            On(() => { });
             return CtrlRealTime.ctrlRealTime;
         }
 
