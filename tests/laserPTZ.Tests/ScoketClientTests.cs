@@ -8,7 +8,12 @@ using Xunit;
 
 namespace laserPTZ.Tests
 {
-    /// <summary>The detection client as a caller uses it, against a listener where scoketIp/scoketPort point.</summary>
+    /// <summary>
+    /// The detection client as a caller uses it, against a listener where scoketIp/scoketPort point. It runs in
+    /// the "ui" collection so that WinForms starts first: Mono's WinForms initialises GTK 2, which aborts once
+    /// OpenCV's GTK 3 is loaded.
+    /// </summary>
+    [Collection("ui")]
     public class ScoketClientTests
     {
         [Fact]
