@@ -587,6 +587,7 @@ namespace laserPTZ
             // 
             this.cbBox_lineList.BackColor = System.Drawing.Color.FromArgb(63, 63, 99);
             this.cbBox_lineList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbBox_lineList.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cbBox_lineList.ForeColor = System.Drawing.SystemColors.Info;
             this.cbBox_lineList.Location = new System.Drawing.Point(170, 5);
             this.cbBox_lineList.Name = "cbBox_lineList";
@@ -638,6 +639,7 @@ namespace laserPTZ
             // 
             this.cbBox_presetList.BackColor = System.Drawing.Color.FromArgb(63, 63, 99);
             this.cbBox_presetList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbBox_presetList.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cbBox_presetList.ForeColor = System.Drawing.SystemColors.Info;
             this.cbBox_presetList.Location = new System.Drawing.Point(170, 45);
             this.cbBox_presetList.Name = "cbBox_presetList";
@@ -965,6 +967,7 @@ namespace laserPTZ
             // 
             this.cb_allLine.BackColor = System.Drawing.Color.FromArgb(63, 63, 99);
             this.cb_allLine.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_allLine.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cb_allLine.ForeColor = System.Drawing.SystemColors.Info;
             this.cb_allLine.Location = new System.Drawing.Point(20, 50);
             this.cb_allLine.Name = "cb_allLine";

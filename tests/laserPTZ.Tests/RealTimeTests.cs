@@ -37,6 +37,9 @@ namespace laserPTZ.Tests
             RefreshAlarms(page, () => Rows(page.dataGridView1).Length == 1);
             Assert.Equal(new object[] { recent, "6000", "35,-4", "光强报警" }, Rows(page.dataGridView1)[0].ItemArray.Skip(1).Take(4));
             Assert.False(result.Visible);
+            Assert.Equal(1, page.dataGridView1.Rows.Count);
+            Assert.Equal("时间", page.dataGridView1.Columns[1].HeaderText);
+            Assert.False(page.dataGridView1.Columns[0].Visible);
 
             string server = ConfigHelper.GetAppConfig("server");
             ConfigHelper.SetAppConfig("server", "127.0.0.1:1");
