@@ -104,7 +104,10 @@ namespace laserPTZ.insertForm
                 return -1;
             }
             label.Text = moniterArr[i]["monitorPointName"].ToString();
-            userIdMap.TryGetValue(moniterArr[i]["monitorPointId"].ToString(), out userId);
+            if (!userIdMap.TryGetValue(moniterArr[i]["monitorPointId"].ToString(), out userId))
+            {
+                userId = -1;
+            }
             return i;
         }
 
