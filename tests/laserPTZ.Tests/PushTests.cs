@@ -83,6 +83,16 @@ namespace laserPTZ.Tests
         }
 
         [Fact]
+        public void AlarmOfAMonitorOffTheHomeWindows_RecordsThroughTheHiddenPreview()
+        {
+            DateTime now = DateTime.Now.AddSeconds(-2);
+            Ui.Push(Alarm("gasAlarm", 5, now));
+            Ui.WaitUntil(() => File.Exists(ConfigHelper.GetAppConfig("saveImagePath") + "5号装车台/" + now.ToString("yyyy-MM-dd-HH-mm-ss") + ".mp4"));
+            Assert.True(CtrlHome.m_lRealHandle5 >= 0);
+            Assert.All(new[] { 1, 2, 3, 4 }, k => Assert.NotEqual(CtrlHome.m_lRealHandle5, (int)typeof(CtrlHome).GetField("m_lRealHandle" + k).GetValue(null)));
+        }
+
+        [Fact]
         public void CancelAlarm_TurnsTheWindowPurpleAgainAndRefreshesTheList()
         {
             CtrlRealTime page = Ui.Open(3);

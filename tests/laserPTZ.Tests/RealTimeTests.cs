@@ -160,6 +160,18 @@ namespace laserPTZ.Tests
             Ui.Later(() => Ui.Call(dialog, "btn_save_Click", null, EventArgs.Empty));
             Assert.Equal("请输入新巡航号", Ui.Answer());
             Ui.On(() => dialog.txt_name.Text = "东线");
+            string server = ConfigHelper.GetAppConfig("server");
+            ConfigHelper.SetAppConfig("server", "127.0.0.1:1");
+            try
+            {
+                Ui.Later(() => Ui.Call(dialog, "btn_save_Click", null, EventArgs.Empty));
+                Assert.Equal("服务器异常", Ui.Answer());
+                Assert.True(dialog.Visible);
+            }
+            finally
+            {
+                ConfigHelper.SetAppConfig("server", server);
+            }
             Ui.Later(() => Ui.Call(dialog, "btn_save_Click", null, EventArgs.Empty));
             Assert.Equal("修改成功", Ui.Answer());
             Ui.WaitUntil(() => !dialog.Visible && C<ComboBox>(page, "cbBox_lineList").Items.Contains("东线"));
