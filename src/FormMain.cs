@@ -234,7 +234,9 @@ namespace laserPTZ
             // This local client hides the static WebSocketServer field of the same name.
             WebSocket ws = new WebSocket(ConfigHelper.GetAppConfig("websocket").ToString().Trim());
             int count = 0;
-            ws.OnMessage += (sender1, e1) =>
+            // Messages arrive on the WebSocket's own thread; they are handled on the UI thread,
+            // which owns the controls they change (Mono's drawing breaks when two threads paint).
+            ws.OnMessage += (sender1, e1) => BeginInvoke(new Action(() =>
             {
                 try
                 {
@@ -422,7 +424,7 @@ namespace laserPTZ
                 {
 
                 }
-            };
+            }));
 
             // The handler is attached before connecting so that no early message is missed.
             ws.ConnectAsync();

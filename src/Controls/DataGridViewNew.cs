@@ -16,6 +16,19 @@ namespace laserPTZ.Controls
             this.DoubleBuffered = true;
         }
 
+        /// <summary>
+        /// 数据源。Mono的WinForms不是线程安全的，工作线程绑定时在界面线程上绑定，避免重绘时读到一半的列。
+        /// </summary>
+        public new object DataSource
+        {
+            get { return base.DataSource; }
+            set
+            {
+                if (InvokeRequired) Invoke(new Action(() => base.DataSource = value));
+                else base.DataSource = value;
+            }
+        }
+
         protected override void OnColumnRemoved(DataGridViewColumnEventArgs e)
         {
             base.OnColumnRemoved(e);

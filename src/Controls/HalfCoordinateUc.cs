@@ -17,6 +17,15 @@ namespace laserPTZ.Controls
             this.DoubleBuffered = true;
         }
 
+        /// <summary>
+        /// 推送和串口回调在工作线程上调用Refresh，转到界面线程重绘（Mono的GDI+不能在两个线程上同时绘制）。
+        /// </summary>
+        public override void Refresh()
+        {
+            if (InvokeRequired) BeginInvoke(new Action(base.Refresh));
+            else base.Refresh();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

@@ -26,12 +26,12 @@ namespace laserPTZ.Tests
         {
             CtrlRealTime page = Ui.Open(1);
             Ui.Push(Reading(page.ip, "1234.5"));
-            Ui.WaitUntil(() => page.label_gasValue.Text == "1234.5");
+            Ui.WaitUntil(() => page.label_angleP.Text == "-5.5");
+            Assert.Equal("1234.5", page.label_gasValue.Text);
             Assert.Equal(1234.5f, page.halfDashboardUc1.ChangeValue);
             Assert.Equal(123.5f, page.coordinateUc1.Value);
             Assert.Equal("123.5", page.label_angleD.Text);
             Assert.Equal(-5.5f, page.halfCoordinateUc1.value);
-            Assert.Equal("-5.5", page.label_angleP.Text);
             Ui.WaitUntil(() => page.chart1.DataSource is DataTable t && (string)t.Rows[t.Rows.Count - 1]["logTime"] == "00:05" && (string)t.Rows[t.Rows.Count - 1]["concentration"] == "1234.5");
         }
 

@@ -18,11 +18,13 @@ namespace laserPTZ.Tests
 
         private static DataRow[] Rows(DataGridView grid) => (grid.DataSource as DataTable)?.Rows.Cast<DataRow>().ToArray() ?? new DataRow[0];
 
-        private static void RefreshAlarms(CtrlRealTime page, Func<bool> until) => Ui.WaitUntil(() =>
+        /// <summary>Refreshes the alarm list until a query sent after the call has ended (no refresh still rebinding the grid) and the condition holds.</summary>
+        private static void RefreshAlarms(CtrlRealTime page, Func<bool> until, bool serverUp = true) => Ui.WaitUntil(() =>
         {
+            int asked = Ui.Requests().Count(r => r.Contains("/alarm/listNowPage"));
             if (!CtrlRealTime.refresh) page.getDataGridViewData();
             Thread.Sleep(200);
-            return until();
+            return (!serverUp || Ui.Requests().Count(r => r.Contains("/alarm/listNowPage")) > asked) && !CtrlRealTime.refresh && until();
         });
 
         [Fact]
@@ -45,7 +47,7 @@ namespace laserPTZ.Tests
             ConfigHelper.SetAppConfig("server", "127.0.0.1:1");
             try
             {
-                RefreshAlarms(page, () => result.Visible && result.Text == "服务器错误，获取报警列表失败");
+                RefreshAlarms(page, () => result.Visible && result.Text == "服务器错误，获取报警列表失败", false);
             }
             finally
             {
