@@ -348,11 +348,11 @@ namespace laserPTZ
             // 
             // label_angleD
             // 
-            this.label_angleD.AutoSize = true;
             this.label_angleD.BackColor = System.Drawing.Color.Transparent;
             this.label_angleD.ForeColor = System.Drawing.SystemColors.HighlightText;
             this.label_angleD.Location = new System.Drawing.Point(110, 190);
             this.label_angleD.Name = "label_angleD";
+            this.label_angleD.Size = new System.Drawing.Size(80, 20);
             this.label_angleD.Text = "0";
             // 
             // halfCoordinateUc1
@@ -364,11 +364,11 @@ namespace laserPTZ
             // 
             // label_angleP
             // 
-            this.label_angleP.AutoSize = true;
             this.label_angleP.BackColor = System.Drawing.Color.Transparent;
             this.label_angleP.ForeColor = System.Drawing.SystemColors.HighlightText;
             this.label_angleP.Location = new System.Drawing.Point(330, 190);
             this.label_angleP.Name = "label_angleP";
+            this.label_angleP.Size = new System.Drawing.Size(80, 20);
             this.label_angleP.Text = "0";
             // 
             // panel_alarm
@@ -394,11 +394,11 @@ namespace laserPTZ
             // 
             // label_datagridResult
             // 
-            this.label_datagridResult.AutoSize = true;
             this.label_datagridResult.BackColor = System.Drawing.Color.Transparent;
             this.label_datagridResult.ForeColor = System.Drawing.SystemColors.HighlightText;
             this.label_datagridResult.Location = new System.Drawing.Point(200, 100);
             this.label_datagridResult.Name = "label_datagridResult";
+            this.label_datagridResult.Size = new System.Drawing.Size(300, 20);
             this.label_datagridResult.Text = "";
             this.label_datagridResult.Visible = false;
             // 
@@ -416,11 +416,11 @@ namespace laserPTZ
             // 
             // labelDevName
             // 
-            this.labelDevName.AutoSize = true;
             this.labelDevName.BackColor = System.Drawing.Color.Transparent;
             this.labelDevName.ForeColor = System.Drawing.SystemColors.HighlightText;
             this.labelDevName.Location = new System.Drawing.Point(10, 5);
             this.labelDevName.Name = "labelDevName";
+            this.labelDevName.Size = new System.Drawing.Size(300, 25);
             this.labelDevName.Text = "";
             // 
             // pictureBox1

@@ -118,6 +118,7 @@ namespace laserPTZ.Tests
             }
             Thread ui = new Thread(() => Application.Run(new FormMain()));
             ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
             ui.Start();
             Ui.WaitUntil(() => CtrlHome.ctrlHome != null);
             if (role == "sound")

@@ -146,9 +146,10 @@ namespace laserPTZ.Tests
             start.EnvironmentVariables["LASERPTZ_CHILD"] = role;
             using (Process child = Process.Start(start))
             {
-                string output = child.StandardOutput.ReadToEnd();
-                Assert.True(child.WaitForExit(60000), "child still running");
-                return Tuple.Create(child.ExitCode, output);
+                bool ended = child.WaitForExit(60000);
+                if (!ended) child.Kill();
+                Assert.True(ended, "child still running");
+                return Tuple.Create(child.ExitCode, child.StandardOutput.ReadToEnd());
             }
         }
     }
