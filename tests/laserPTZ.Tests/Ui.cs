@@ -114,6 +114,9 @@ namespace laserPTZ.Tests
         /// <summary>Clicks home window k (1-4) and waits until the real-time page shows its monitor.</summary>
         public static CtrlRealTime Open(int k)
         {
+            // Fonts dropped by earlier tests are finalized while the UI thread waits: libgdiplus corrupts its
+            // font cache when the finalizer thread deletes a font while the UI thread draws text.
+            On(() => { GC.Collect(); GC.WaitForPendingFinalizers(); });
             On(Home);
             string id = CtrlHome.moniterArr[k - 1]["monitorPointId"].ToString();
             string alarmQuery = "/alarm/listNowPage?keyword=" + Uri.EscapeDataString(CtrlHome.moniterArr[k - 1]["monitorPointName"].ToString());

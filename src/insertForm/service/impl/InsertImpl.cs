@@ -23,13 +23,14 @@ namespace laserPTZ.insertForm.service.impl
                     }
                     else
                     {
-                        // A page that already exists is re-initialised on a worker thread, and any
-                        // exception there is swallowed, so on failure the panel simply stays
-                        // empty.
+                        // A page that already exists is re-initialised from a worker thread, through
+                        // the main form's Invoke, so its controls change on the UI thread that owns
+                        // them (Mono's invalidation breaks when a worker changes them). Any exception
+                        // there is swallowed, so on failure the panel simply stays empty.
                         new Thread(()=> {
                             try
                             {
-                                CtrlRealTime.ctrlRealTime.initDev(activeIndex);
+                                FormMain.formMain.Invoke(new EventHandler((e, g) => CtrlRealTime.ctrlRealTime.initDev(activeIndex)));
                                 InsertNewCtrlPage(panelMain, 0, CtrlRealTime.ctrlRealTime);
                             }
                             catch (Exception)
