@@ -8,23 +8,9 @@ namespace laserPTZ.Controls
     /// <summary>
     /// 水平方位表盘：Value为水平角度0-360，0在正上方，顺时针增加
     /// </summary>
-    public class CoordinateUc : UserControl
+    public class CoordinateUc : DialUc
     {
         public float Value { get; set; } = 0;
-
-        public CoordinateUc()
-        {
-            this.DoubleBuffered = true;
-        }
-
-        /// <summary>
-        /// 推送和串口回调在工作线程上调用Refresh，转到界面线程重绘（Mono的GDI+不能在两个线程上同时绘制）。
-        /// </summary>
-        public override void Refresh()
-        {
-            if (InvokeRequired) BeginInvoke(new Action(base.Refresh));
-            else base.Refresh();
-        }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -8,23 +8,9 @@ namespace laserPTZ.Controls
     /// <summary>
     /// 俯仰半圆表盘：value为俯仰角-90到90，0为水平，正值向上
     /// </summary>
-    public class HalfCoordinateUc : UserControl
+    public class HalfCoordinateUc : DialUc
     {
         public float value { get; set; } = 0;
-
-        public HalfCoordinateUc()
-        {
-            this.DoubleBuffered = true;
-        }
-
-        /// <summary>
-        /// 推送和串口回调在工作线程上调用Refresh，转到界面线程重绘（Mono的GDI+不能在两个线程上同时绘制）。
-        /// </summary>
-        public override void Refresh()
-        {
-            if (InvokeRequired) BeginInvoke(new Action(base.Refresh));
-            else base.Refresh();
-        }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -8,25 +8,11 @@ namespace laserPTZ.Controls
     /// <summary>
     /// 半圆仪表盘：指针在MinValue与MaxValue之间指示ChangeValue（甲烷浓度）
     /// </summary>
-    public class HalfDashboardUc : UserControl
+    public class HalfDashboardUc : DialUc
     {
         public float MinValue { get; set; } = 0;
         public float MaxValue { get; set; } = 100;
         public float ChangeValue { get; set; } = 0;
-
-        public HalfDashboardUc()
-        {
-            this.DoubleBuffered = true;
-        }
-
-        /// <summary>
-        /// 推送和串口回调在工作线程上调用Refresh，转到界面线程重绘（Mono的GDI+不能在两个线程上同时绘制）。
-        /// </summary>
-        public override void Refresh()
-        {
-            if (InvokeRequired) BeginInvoke(new Action(base.Refresh));
-            else base.Refresh();
-        }
 
         protected override void OnPaint(PaintEventArgs e)
         {
