@@ -398,7 +398,7 @@ namespace laserPTZ
             this.label_datagridResult.ForeColor = System.Drawing.SystemColors.HighlightText;
             this.label_datagridResult.Location = new System.Drawing.Point(200, 100);
             this.label_datagridResult.Name = "label_datagridResult";
-            this.label_datagridResult.Size = new System.Drawing.Size(300, 20);
+            this.label_datagridResult.Size = new System.Drawing.Size(300, 24);
             this.label_datagridResult.Text = "";
             this.label_datagridResult.Visible = false;
             // 

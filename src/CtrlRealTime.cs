@@ -310,7 +310,7 @@ namespace laserPTZ
                         {
                             label_datagridResult.Text = "服务器错误，获取报警列表失败";
                             label_datagridResult.ForeColor = Color.OrangeRed;
-                            label_datagridResult.Visible = true;
+                            FormMain.formMain.Invoke(new EventHandler((e, g) => label_datagridResult.Visible = true));
 
                             refresh = false;
                             return;
@@ -329,13 +329,13 @@ namespace laserPTZ
                         {
                             label_datagridResult.Text = "无报警数据";
                             label_datagridResult.ForeColor = Color.DimGray;
-                            label_datagridResult.Visible = true;
+                            FormMain.formMain.Invoke(new EventHandler((e, g) => label_datagridResult.Visible = true));
 
                             refresh = false;
                             return;
                         }
 
-                        label_datagridResult.Visible = false;
+                        FormMain.formMain.Invoke(new EventHandler((e, g) => label_datagridResult.Visible = false));
 
 
                         // jar1 is a field that the point-list query also overwrites. The alarm
