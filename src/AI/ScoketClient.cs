@@ -16,6 +16,7 @@ namespace laserPTZ.AI
 		public static bool isConnect = false;//连接状态
 		private static StringBuilder sb = new StringBuilder();//响应数据缓存
 		private static String terminateString = "\r\n";//响应数据终止符
+		private static String rest = "";//上次读取末尾不足终止符长度的字符
 		/// <summary>
 		/// 开始监听
 		/// </summary>
@@ -38,6 +39,7 @@ namespace laserPTZ.AI
 			}
 			catch (Exception)
 			{
+				clientSocket?.Close();
 				isConnect = false;
 			}
 
@@ -57,30 +59,32 @@ namespace laserPTZ.AI
 		/// </summary>
 		private static void ReciveMessage()//接收信息
 		{
-			// Reads until close() clears isConnect; exceptions are swallowed, so a broken socket
-			// keeps looping.
+			// Reads until close() clears isConnect. A connection that the server closes or that fails
+			// ends the loop through close(); any other exception is swallowed.
 			while (isConnect)
 			{
 				try
 				{
 					byte[] arrServerMsg = new byte[1024* 1024*3];
 					int n = clientSocket.Receive(arrServerMsg);//把数据保存到arrServerMsg,并返回长度
+					if (n == 0) close();//服务器已断开
 					// Text is buffered in sb across reads, so a message split over several Receive
 					// calls is still joined before the "\r\n" terminator is found.
-					String data = Encoding.Default.GetString(arrServerMsg, 0, n);
+					String data = rest + Encoding.Default.GetString(arrServerMsg, 0, n);
+					rest = "";
 					int length = terminateString.Length;
 					for (int i = 0; i < data.Length; )
 					{
 						// Near the end of a chunk there is no room for a full terminator, so the
-						// remaining characters are buffered as is. A "\r\n" split across two reads
-						// is therefore never matched.
+						// remaining characters are kept in rest and read again at the start of the
+						// next chunk, so a "\r\n" split across two reads is still matched.
 						if (i <= data.Length - length)
 						{
 							String tmp = data.Substring(i, length);//截取length个字符
 							if (tmp == terminateString)
 							{
-								//把返回数据转换成对象
-								responseData = ResponseData.convertToObject(sb.ToString());
+								//把返回数据转换成对象，空消息不覆盖上次的结果
+								responseData = ResponseData.convertToObject(sb.ToString()) ?? responseData;
 								//清空缓冲
 								sb.Clear();
 								i += length;
@@ -93,10 +97,14 @@ namespace laserPTZ.AI
 						}
 						else
 						{
-							sb.Append(data[i]); //添加剩余字符
-							i++;
+							rest = data.Substring(i); //剩余字符留到下次读取
+							break;
 						}
 					}
+				}
+				catch (SocketException)
+				{
+					close();
 				}
 				catch (Exception)
 				{

@@ -65,6 +65,34 @@ namespace laserPTZ.Tests
             ScoketClient.start();
             Assert.False(ScoketClient.isConnect);
         }
+
+        [Fact]
+        public void Client_MatchesATerminatorSplitOverReads_KeepsItsResultOnAnEmptyMessage_AndEndsWhenTheServerCloses()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Parse(ConfigHelper.GetAppConfig("scoketIp")), int.Parse(ConfigHelper.GetAppConfig("scoketPort")));
+            listener.Start();
+            try
+            {
+                ScoketClient.start();
+                using (TcpClient peer = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = peer.GetStream();
+                    byte[] result = Encoding.UTF8.GetBytes("{\"msg\":[{\"class_id\":\"1\",\"confidence\":\"0.91\",\"left_top\":[0.1,0.1],\"right_bottom\":[0.2,0.2]}]}\r\n");
+                    stream.Write(result, 0, result.Length - 1);
+                    Thread.Sleep(300);
+                    stream.Write(result, result.Length - 1, 1);
+                    Ui.WaitUntil(() => ScoketClient.responseData.Msg[0].Confidence == "0.91");
+                    stream.Write(result, result.Length - 2, 2);
+                    Thread.Sleep(300);
+                    Assert.Equal("0.91", ScoketClient.responseData?.Msg[0].Confidence);
+                }
+                Ui.WaitUntil(() => !ScoketClient.isConnect);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 
     public class DatabaseHelperTests
