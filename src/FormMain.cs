@@ -37,6 +37,7 @@ namespace laserPTZ
         public static Dictionary<string, bool> radioMap = new Dictionary<string, bool>();
 
         public static bool rtChart = false;
+        private static readonly object chartLock = new object();
         public FormMain()
         {
             InitializeComponent();
@@ -65,15 +66,18 @@ namespace laserPTZ
                     // second alarm during those two minutes returns here, so one monitor never
                     // writes two files at once. Every exit below that ends a recording sets the
                     // flag back to false.
-                    if (!radioMap.ContainsKey(monitorId))
+                    lock (radioMap)
                     {
-                        radioMap.Add(monitorId, true);
-                    }
-                    else
-                    {
-                        if (radioMap[monitorId])
-                            return;
-                        radioMap[monitorId] = true;
+                        if (!radioMap.ContainsKey(monitorId))
+                        {
+                            radioMap.Add(monitorId, true);
+                        }
+                        else
+                        {
+                            if (radioMap[monitorId])
+                                return;
+                            radioMap[monitorId] = true;
+                        }
                     }
                     // saveImagePath is joined by plain concatenation, so the configured value must
                     // end with a path separator.
@@ -108,14 +112,11 @@ namespace laserPTZ
                     }
 
                     // The camera is not on screen, but saving needs a live play handle. A preview
-                    // is therefore opened on pictureBox5, and whatever that box was playing is
-                    // stopped first.
+                    // is therefore opened on pictureBox5 for this recording alone; a recording of
+                    // another camera that already plays there keeps its own preview, and each
+                    // recording stops only its own.
                     if (realHandle == -1)
                     {
-                        if (insertForm.CtrlHome.m_lRealHandle5 != -1)
-                        {
-                            CHCNetSDK.NET_DVR_StopRealPlay(insertForm.CtrlHome.m_lRealHandle5);
-                        }
                         realHandle = insertForm.CtrlHome.ctrlHome.preview(insertForm.CtrlHome.ctrlHome.pictureBox5.Handle, m_lUserID, index);
                         insertForm.CtrlHome.m_lRealHandle5 = realHandle;
                         if (realHandle == -1)
@@ -127,7 +128,7 @@ namespace laserPTZ
                         if (!CHCNetSDK.NET_DVR_SaveRealData(realHandle, m_path))
                         {
                             radioMap[monitorId] = false;
-                            CHCNetSDK.NET_DVR_StopRealPlay(insertForm.CtrlHome.m_lRealHandle5);
+                            CHCNetSDK.NET_DVR_StopRealPlay(realHandle);
                             return;
                         }
                         // Recording length is 2 × 60 × 1000 = 120000 ms. This thread blocks for
@@ -137,11 +138,12 @@ namespace laserPTZ
                         if (!CHCNetSDK.NET_DVR_StopSaveRealData(realHandle))
                         {
                             radioMap[monitorId] = false;
+                            CHCNetSDK.NET_DVR_StopRealPlay(realHandle);
                             return;
                         }
                         // Only the temporary pictureBox5 preview is stopped. In the other branch
                         // the on-screen preview keeps playing after saving ends.
-                        CHCNetSDK.NET_DVR_StopRealPlay(insertForm.CtrlHome.m_lRealHandle5);
+                        CHCNetSDK.NET_DVR_StopRealPlay(realHandle);
                         radioMap[monitorId] = false;
                     }
                     else
@@ -168,6 +170,7 @@ namespace laserPTZ
                 }
                 catch (Exception ee)
                 {
+                    radioMap[monitorId] = false;
                 }
             }
             ).Start();
@@ -218,6 +221,9 @@ namespace laserPTZ
                     // The reading is stamped in red at pixel (40, 80) of the picture, with the
                     // unit ppm·m.
                     huabi.DrawString("CH4: " + gasValue + "ppm·m", fon, b, 40, 80);
+                    huabi.Dispose();
+                    b.Dispose();
+                    fon.Dispose();
                     // Names carry one-second resolution, so two captures in the same second
                     // overwrite each other.
                     bmp.Save(ConfigHelper.GetAppConfig("saveImagePath").Trim() + str1, System.Drawing.Imaging.ImageFormat.Jpeg);
@@ -551,15 +557,20 @@ namespace laserPTZ
 
         public void changeRealTimeChart(Queue<GasCollect> gasQueue)
         {
+            // The readings are copied on the calling thread, which is the one that queues them.
+            GasCollect[] gasItems = gasQueue.ToArray();
             new Thread(() =>
             {
                 try
                 {
                     // A redraw requested while another is running is dropped, not queued. The next
                     // reading brings a newer queue anyway.
-                    if (rtChart)
-                        return;
-                    rtChart = true;
+                    lock (chartLock)
+                    {
+                        if (rtChart)
+                            return;
+                        rtChart = true;
+                    }
                     DataTable dt = new DataTable();
                     dt.Columns.Add("ID", typeof(Int32));
                     dt.Columns[0].AutoIncrement = true;      //设置自动增加为真（必须指定增加量和种子
@@ -568,7 +579,7 @@ namespace laserPTZ
                     dt.Columns.Add("concentration", typeof(string));
                     dt.Columns.Add("logTime", typeof(string));
 
-                    foreach (GasCollect item in gasQueue)
+                    foreach (GasCollect item in gasItems)
                     {
                         // The null fills the auto-increment ID. Time must have at least 19
                         // characters: Substring(14, 5) takes five characters from index 14, which

@@ -19,7 +19,7 @@ namespace laserPTZ.Tests
             Assert.Equal(Screen.PrimaryScreen.Bounds.Width, main.panel_insert.Width);
             Assert.True(Ui.Get<Panel>(main, "panel_title").Visible);
             Assert.Same(CtrlHome.ctrlHome, main.panel_insert.Controls[0]);
-            Assert.Equal(5, CtrlHome.moniterArr.Count);
+            Assert.Equal(6, CtrlHome.moniterArr.Count);
             for (int k = 1; k <= 4; k++)
             {
                 Assert.Equal(CtrlHome.moniterArr[k - 1]["monitorPointName"].ToString(), Ui.Get<Label>(CtrlHome.ctrlHome, "label_video" + k).Text);

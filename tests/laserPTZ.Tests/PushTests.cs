@@ -2,7 +2,10 @@ using laserPTZ.insertForm;
 using System;
 using System.Data;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,8 +28,11 @@ namespace laserPTZ.Tests
         public void Reading_UpdatesGasLabelGaugeDialsAndChartOfItsDevicePage()
         {
             CtrlRealTime page = Ui.Open(1);
-            Ui.Push(Reading(page.ip, "1234.5"));
-            Ui.WaitUntil(() => page.label_angleP.Text == "-5.5");
+            Ui.Strict(() =>
+            {
+                Ui.Push(Reading(page.ip, "1234.5"));
+                Ui.WaitUntil(() => page.label_angleP.Text == "-5.5");
+            });
             Assert.Equal("1234.5", page.label_gasValue.Text);
             Assert.Equal(1234.5f, page.halfDashboardUc1.ChangeValue);
             Assert.Equal(123.5f, page.coordinateUc1.Value);
@@ -83,13 +89,21 @@ namespace laserPTZ.Tests
         }
 
         [Fact]
-        public void AlarmOfAMonitorOffTheHomeWindows_RecordsThroughTheHiddenPreview()
+        public void AlarmsOfMonitorsOffTheHomeWindows_EachRecordThroughItsOwnHiddenPreview()
         {
             DateTime now = DateTime.Now.AddSeconds(-2);
+            string fifth = ConfigHelper.GetAppConfig("saveImagePath") + "5号装车台/" + now.ToString("yyyy-MM-dd-HH-mm-ss") + ".mp4";
+            string sixth = ConfigHelper.GetAppConfig("saveImagePath") + "6号阀组间/" + now.ToString("yyyy-MM-dd-HH-mm-ss") + ".mp4";
             Ui.Push(Alarm("gasAlarm", 5, now));
-            Ui.WaitUntil(() => File.Exists(ConfigHelper.GetAppConfig("saveImagePath") + "5号装车台/" + now.ToString("yyyy-MM-dd-HH-mm-ss") + ".mp4"));
+            Ui.WaitUntil(() => File.Exists(fifth));
             Assert.True(CtrlHome.m_lRealHandle5 >= 0);
             Assert.All(new[] { 1, 2, 3, 4 }, k => Assert.NotEqual(CtrlHome.m_lRealHandle5, (int)typeof(CtrlHome).GetField("m_lRealHandle" + k).GetValue(null)));
+            Ui.Push(Alarm("gasAlarm", 6, now));
+            Ui.WaitUntil(() => File.Exists(sixth));
+            Thread.Sleep(200);
+            string[] recording = ((Dictionary<int, string>)typeof(CHCNetSDK).GetField("recordings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Values.ToArray();
+            Assert.Contains(recording, f => f.Contains("5号装车台"));
+            Assert.Contains(recording, f => f.Contains("6号阀组间"));
         }
 
         [Fact]

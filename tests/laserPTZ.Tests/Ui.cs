@@ -64,6 +64,20 @@ namespace laserPTZ.Tests
 
         public static T On<T>(Func<T> f) => (T)FormMain.formMain.Invoke(f);
 
+        /// <summary>Runs a step with WinForms' cross-thread check on, so that a control changed off its UI thread throws.</summary>
+        public static void Strict(Action a)
+        {
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                a();
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+        }
+
         public static void On(Action a) => FormMain.formMain.Invoke(a);
 
         /// <summary>Runs a handler on the UI thread without waiting, for handlers that open a modal box.</summary>
