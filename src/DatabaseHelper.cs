@@ -8,7 +8,7 @@ namespace laserPTZ
         public static MySqlConnection mySqlConnect = null;
 
         /// <summary>
-        /// Returns 0 on success and -1 on any failure, swallowing the exception.
+        /// Returns 0 on success and -1 on any failure, after logging the exception.
         /// </summary>
         public static int OpenDB()
         {
@@ -30,14 +30,15 @@ namespace laserPTZ
 
                 result = 0;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogHelper.WriteLog("  OpenDB : " + ex.Message);
                 result = -1;
             }
             return result;
         }
         /// <summary>
-        /// Returns -1 even when Close succeeds, so callers cannot tell success from a generic
+        /// Returns 0 when Close succeeds, the error code of a MySqlException, or -1 on any other
         /// failure.
         /// </summary>
         public static int CloseDB()
@@ -46,6 +47,7 @@ namespace laserPTZ
             try
             {
                 mySqlConnect.Close();
+                result = 0;
             }
             catch (MySqlException ex)
             {
