@@ -1171,13 +1171,15 @@ namespace laserPTZ
                 }
                 finally
                 {
-                    Point tranP = new Point(Screen.PrimaryScreen.Bounds.Width - pictureBox1.Width / 2 - 80, Screen.PrimaryScreen.Bounds.Height / 2 - 135);
-                    _tranForm.Location = tranP;
-                    _tranForm.Size = this.Size;
-                    _tranForm.Owner = this.ParentForm;//设置主窗体
-                    _tranForm.Dock = DockStyle.Fill;
-                    _tranForm.Show();
-                    _tranForm.BringToFront();
+                    FormMain.formMain.Invoke(new EventHandler((c, d) => {
+                        Point tranP = new Point(Screen.PrimaryScreen.Bounds.Width - pictureBox1.Width / 2 - 80, Screen.PrimaryScreen.Bounds.Height / 2 - 135);
+                        _tranForm.Location = tranP;
+                        _tranForm.Size = this.Size;
+                        _tranForm.Owner = this.ParentForm;//设置主窗体
+                        _tranForm.Dock = DockStyle.Fill;
+                        _tranForm.Show();
+                        _tranForm.BringToFront();
+                    }));
                 }
             }));
             thread1.Start();//启动线程
@@ -1274,7 +1276,8 @@ namespace laserPTZ
                 monitorName = CtrlHome.moniterArr[activeIndex]["monitorPointName"].ToString();
                 labelDevName.Text = CtrlHome.moniterArr[activeIndex]["monitorPointName"].ToString();
                 devType = CtrlHome.moniterArr[activeIndex]["type"].ToString();
-                txt_therod.Text = CtrlHome.moniterArr[activeIndex]["high"].ToString().Substring(0, 4);
+                string high = CtrlHome.moniterArr[activeIndex]["high"].ToString();
+                txt_therod.Text = high.Substring(0, Math.Min(4, high.Length));
             }
             catch (Exception e)
             {
@@ -1338,13 +1341,15 @@ namespace laserPTZ
                     finally
                     {
 
-                        Point tranP = new Point(Screen.PrimaryScreen.Bounds.Width - pictureBox1.Width / 2 - 80, Screen.PrimaryScreen.Bounds.Height / 2 - 135);
-                        _tranForm.Location = tranP;
-                        _tranForm.Size = this.Size;
-                        _tranForm.Owner = this.ParentForm;//设置主窗体
-                        _tranForm.Dock = DockStyle.Fill;
-                        _tranForm.Show();
-                        _tranForm.BringToFront();
+                        FormMain.formMain.Invoke(new EventHandler((c, d) => {
+                            Point tranP = new Point(Screen.PrimaryScreen.Bounds.Width - pictureBox1.Width / 2 - 80, Screen.PrimaryScreen.Bounds.Height / 2 - 135);
+                            _tranForm.Location = tranP;
+                            _tranForm.Size = this.Size;
+                            _tranForm.Owner = this.ParentForm;//设置主窗体
+                            _tranForm.Dock = DockStyle.Fill;
+                            _tranForm.Show();
+                            _tranForm.BringToFront();
+                        }));
                     }
                 }));
                 thread1.Start();//启动线程
@@ -1429,6 +1434,9 @@ namespace laserPTZ
             }
         }
 
+        //串口回调委托，本地代码持有期间不能被回收
+        private CHCNetSDK.SERIALDATACALLBACK serialDataCallback;
+
         /// <summary>
         /// 打开串口，获取甲烷浓度
         /// </summary>
@@ -1445,7 +1453,7 @@ namespace laserPTZ
                     serialstart.bySerialNum = 1;
                     serialstart.byRes = new byte[0];
 
-                    CHCNetSDK.SERIALDATACALLBACK serialDataCallback = new CHCNetSDK.SERIALDATACALLBACK(cbSerialDataCallBack);
+                    serialDataCallback = new CHCNetSDK.SERIALDATACALLBACK(cbSerialDataCallBack);
                     commHandle = CHCNetSDK.NET_DVR_SerialStart(this.m_lUserID, 2, serialDataCallback, dwRecvThSize);
 
                     if (commHandle == -1)
@@ -1462,6 +1470,7 @@ namespace laserPTZ
                         {
                             uint iErrocde = CHCNetSDK.NET_DVR_GetLastError();
                             MessageBox.Show("甲烷浓度错误： "+iErrocde);
+                            CHCNetSDK.NET_DVR_SerialStop(commHandle);
                             return;
                         }
                     }
@@ -1483,7 +1492,7 @@ namespace laserPTZ
                 int commHandle = -1;
                 try
                 {
-                    CHCNetSDK.SERIALDATACALLBACK serialDataCallback = new CHCNetSDK.SERIALDATACALLBACK(cbSerialDataCallBack);
+                    serialDataCallback = new CHCNetSDK.SERIALDATACALLBACK(cbSerialDataCallBack);
                     uint dwRecvThSize = 0;
                     CHCNetSDK.NET_DVR_SERIALSTART_V40 serialstart = new CHCNetSDK.NET_DVR_SERIALSTART_V40();
                     serialstart.dwSerialType = 2;
@@ -1506,6 +1515,7 @@ namespace laserPTZ
                             {
                                 uint iErrocde = CHCNetSDK.NET_DVR_GetLastError();
                                 MessageBox.Show("查询水平角度失败：" + iErrocde);
+                                CHCNetSDK.NET_DVR_SerialStop(commHandle);
                                 return;
                             }
                         }
@@ -1517,6 +1527,7 @@ namespace laserPTZ
                             {
                                 uint iErrocde = CHCNetSDK.NET_DVR_GetLastError();
                                 MessageBox.Show("查询垂直角度失败：" + iErrocde);
+                                CHCNetSDK.NET_DVR_SerialStop(commHandle);
                                 return;
                             }
                         }
@@ -1615,7 +1626,7 @@ namespace laserPTZ
                     String data = Http.http(getPointsUrl, "GET", null);
                     if (data == "" || JsonConvert.DeserializeObject<JObject>(data)["success"].ToString() == "False")
                     {
-                        
+                        this.cbBox_presetList.Items.Clear();
                     }
                     else
                     {
@@ -1645,38 +1656,42 @@ namespace laserPTZ
         private void cbSerialDataCallBack(Int32 lSerialHandle, IntPtr pRecvDataBuffer, uint dwBufSize, uint dwUser)
         {
             byte[] buff = new byte[7];
-            Marshal.Copy(pRecvDataBuffer, buff, 0, 7);
+            Marshal.Copy(pRecvDataBuffer, buff, 0, (int)Math.Min(dwBufSize, 7));
 
             float fvalue = (Convert.ToInt32(Convert.ToString(buff[4])) * 256 + Convert.ToInt32(Convert.ToString(buff[5]))) / 100.0f;
 
             if (Convert.ToString(buff[0]) == "255" && Convert.ToString(buff[1]) == "1" && Convert.ToString(buff[2]) == "0" && Convert.ToString(buff[3]) == "89")
             {//水平角度
-                this.coordinateUc1.Value = fvalue;
-                label_angleD.Text = Convert.ToString(fvalue);
-                this.coordinateUc1.Refresh();
+                this.Invoke(new EventHandler((c, d) => {
+                    this.coordinateUc1.Value = fvalue;
+                    label_angleD.Text = Convert.ToString(fvalue);
+                    this.coordinateUc1.Refresh();
+                }));
             }
             else
             if (Convert.ToString(buff[0]) == "255" && Convert.ToString(buff[1]) == "1" && Convert.ToString(buff[2]) == "0" && Convert.ToString(buff[3]) == "91")
             {//垂直角度
                 fvalue = Convert.ToInt32(Convert.ToString(buff[4])) * 256 + Convert.ToInt32(Convert.ToString(buff[5]));
-                if (fvalue > 18000)
-                {
-                    halfCoordinateUc1.value = (36000 - fvalue) / 100;
-                    label_angleP.Text = Convert.ToString((36000 - fvalue) / 100);
-                }
-                else
-                {
-                    halfCoordinateUc1.value = (-fvalue) / 100;
-                    label_angleP.Text = Convert.ToString((-fvalue) / 100);
-                }
+                this.Invoke(new EventHandler((c, d) => {
+                    if (fvalue > 18000)
+                    {
+                        halfCoordinateUc1.value = (36000 - fvalue) / 100;
+                        label_angleP.Text = Convert.ToString((36000 - fvalue) / 100);
+                    }
+                    else
+                    {
+                        halfCoordinateUc1.value = (-fvalue) / 100;
+                        label_angleP.Text = Convert.ToString((-fvalue) / 100);
+                    }
 
-                halfCoordinateUc1.Refresh();
+                    halfCoordinateUc1.Refresh();
+                }));
             }
             else
             if (Convert.ToString(buff[0]) == "83" && Convert.ToString(buff[1]) == "84")
             {//甲烷
                 byte[] recvBuff = new byte[35];
-                Marshal.Copy(pRecvDataBuffer, recvBuff, 0, 35);
+                Marshal.Copy(pRecvDataBuffer, recvBuff, 0, (int)Math.Min(dwBufSize, 35));
                 String recvStr = Encoding.ASCII.GetString(recvBuff);
 
                 int res = CHCNetSDK.NET_DVR_SerialStop(lSerialHandle);

@@ -308,9 +308,11 @@ namespace laserPTZ
                         // orange-red message and releases the refresh flag.
                         if (r_GEM == "")
                         {
-                            label_datagridResult.Text = "服务器错误，获取报警列表失败";
-                            label_datagridResult.ForeColor = Color.OrangeRed;
-                            FormMain.formMain.Invoke(new EventHandler((e, g) => label_datagridResult.Visible = true));
+                            FormMain.formMain.Invoke(new EventHandler((e, g) => {
+                                label_datagridResult.Text = "服务器错误，获取报警列表失败";
+                                label_datagridResult.ForeColor = Color.OrangeRed;
+                                label_datagridResult.Visible = true;
+                            }));
 
                             refresh = false;
                             return;
@@ -327,9 +329,11 @@ namespace laserPTZ
                         // the source was cleared before the request.
                         if (((JObject)JsonConvert.DeserializeObject(jdate_GEM["data"].ToString()))["rows"].ToString() == "[]")
                         {
-                            label_datagridResult.Text = "无报警数据";
-                            label_datagridResult.ForeColor = Color.DimGray;
-                            FormMain.formMain.Invoke(new EventHandler((e, g) => label_datagridResult.Visible = true));
+                            FormMain.formMain.Invoke(new EventHandler((e, g) => {
+                                label_datagridResult.Text = "无报警数据";
+                                label_datagridResult.ForeColor = Color.DimGray;
+                                label_datagridResult.Visible = true;
+                            }));
 
                             refresh = false;
                             return;

@@ -47,8 +47,9 @@ namespace laserPTZ
 					base.Close();
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -232,8 +233,7 @@ namespace laserPTZ
 		}
 
 		/// <summary>
-		/// Any exception here is swallowed, so a failed request leaves the dialog open with no
-		/// message.
+		/// Any exception here is shown in a message box.
 		/// </summary>
 		private void btn_save_Click(object sender, EventArgs e)
 		{
@@ -273,8 +273,9 @@ namespace laserPTZ
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 

@@ -19,12 +19,12 @@ namespace laserPTZ.Tests
         private static DataRow[] Rows(DataGridView grid) => (grid.DataSource as DataTable)?.Rows.Cast<DataRow>().ToArray() ?? new DataRow[0];
 
         /// <summary>Refreshes the alarm list until a query sent after the call has ended (no refresh still rebinding the grid) and the condition holds.</summary>
-        private static void RefreshAlarms(CtrlRealTime page, Func<bool> until, bool serverUp = true) => Ui.WaitUntil(() =>
+        private static void RefreshAlarms(CtrlRealTime page, Func<bool> until) => Ui.WaitUntil(() =>
         {
             int asked = Ui.Requests().Count(r => r.Contains("/alarm/listNowPage"));
             if (!CtrlRealTime.refresh) page.getDataGridViewData();
             Thread.Sleep(200);
-            return (!serverUp || Ui.Requests().Count(r => r.Contains("/alarm/listNowPage")) > asked) && !CtrlRealTime.refresh && until();
+            return Ui.Requests().Count(r => r.Contains("/alarm/listNowPage")) > asked && !CtrlRealTime.refresh && until();
         });
 
         [Fact]
@@ -47,7 +47,14 @@ namespace laserPTZ.Tests
             ConfigHelper.SetAppConfig("server", "127.0.0.1:1");
             try
             {
-                RefreshAlarms(page, () => result.Visible && result.Text == "服务器错误，获取报警列表失败", false);
+                Ui.Strict(() =>
+                {
+                    Ui.WaitUntil(() => !CtrlRealTime.refresh);
+                    page.getDataGridViewData();
+                    Ui.WaitUntil(() => result.Text == "服务器错误，获取报警列表失败" && !CtrlRealTime.refresh);
+                    Assert.Equal(Color.OrangeRed, result.ForeColor);
+                    Assert.True(result.Visible);
+                });
             }
             finally
             {
@@ -92,12 +99,16 @@ namespace laserPTZ.Tests
         {
             CtrlRealTime page = Ui.Open(1);
             CHCNetSDK.PanPosition = 4500;
+            CHCNetSDK.TiltPosition = 35500;
             Ui.On(() => C<TrackBar>(page, "track_speed").Value = 6);
             Panel left = C<Panel>(page, "panel_left");
-            Ui.Raise(left, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Ui.WaitUntil(() => Ui.Received("deviceIp=127.0.0.11&command=left&isStop=0&speed=6"));
-            Ui.Raise(left, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Ui.WaitUntil(() => Ui.Received("deviceIp=127.0.0.11&command=left&isStop=1&speed=6") && page.label_angleD.Text == "45");
+            Ui.Strict(() =>
+            {
+                Ui.Raise(left, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Ui.WaitUntil(() => Ui.Received("deviceIp=127.0.0.11&command=left&isStop=0&speed=6"));
+                Ui.Raise(left, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Ui.WaitUntil(() => Ui.Received("deviceIp=127.0.0.11&command=left&isStop=1&speed=6") && page.label_angleD.Text == "45" && page.label_angleP.Text == "5");
+            });
 
             Ui.Raise(C<Panel>(page, "panel_up"), "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
             Ui.WaitUntil(() => Ui.Received("command=up&isStop=1&speed=6"));
