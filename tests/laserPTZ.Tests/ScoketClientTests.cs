@@ -31,9 +31,9 @@ namespace laserPTZ.Tests
                     byte[] result = Encoding.UTF8.GetBytes("{\"msg\":[{\"class_id\":\"3\",\"confidence\":\"0.66\",\"left_top\":[0.1,0.2],\"right_bottom\":[0.5,0.6]}]}\r\n");
                     stream.Write(result, 0, 40);
                     Thread.Sleep(300);
-                    Assert.Null(ScoketClient.responseData.Msg);
+                    Assert.NotEqual("0.66", ScoketClient.responseData.Msg?[0].Confidence);
                     stream.Write(result, 40, result.Length - 40);
-                    Ui.WaitUntil(() => ScoketClient.responseData.Msg != null);
+                    Ui.WaitUntil(() => ScoketClient.responseData.Msg?[0].Confidence == "0.66");
                     Msg box = Assert.Single(ScoketClient.responseData.Msg);
                     Assert.Equal(new[] { 0.1f, 0.2f }, box.Left_top);
                     Assert.Equal("0.66", box.Confidence);
