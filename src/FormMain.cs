@@ -589,12 +589,15 @@ namespace laserPTZ
 
                     }
 
-                    CtrlRealTime.ctrlRealTime.chart1.Series["Series1"].Points.Clear();
+                    this.Invoke(new EventHandler((s, args) =>
+                    {
+                        CtrlRealTime.ctrlRealTime.chart1.Series["Series1"].Points.Clear();
 
-                    CtrlRealTime.ctrlRealTime.chart1.DataSource = dt;
+                        CtrlRealTime.ctrlRealTime.chart1.DataSource = dt;
 
-                    CtrlRealTime.ctrlRealTime.chart1.Series["Series1"].XValueMember = "logTime";
-                    CtrlRealTime.ctrlRealTime.chart1.Series["Series1"].YValueMembers = "concentration";
+                        CtrlRealTime.ctrlRealTime.chart1.Series["Series1"].XValueMember = "logTime";
+                        CtrlRealTime.ctrlRealTime.chart1.Series["Series1"].YValueMembers = "concentration";
+                    }));
 
                     rtChart = false;
                 }
