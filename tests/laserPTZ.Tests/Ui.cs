@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -163,10 +164,11 @@ namespace laserPTZ.Tests
             start.EnvironmentVariables["LASERPTZ_CHILD"] = role;
             using (Process child = Process.Start(start))
             {
+                Task<string> output = child.StandardOutput.ReadToEndAsync();
                 bool ended = child.WaitForExit(60000);
                 if (!ended) child.Kill();
                 Assert.True(ended, "child still running");
-                return Tuple.Create(child.ExitCode, child.StandardOutput.ReadToEnd());
+                return Tuple.Create(child.ExitCode, output.Result);
             }
         }
     }
