@@ -22,7 +22,7 @@ namespace laserPTZ
             this.panel_title = new System.Windows.Forms.Panel();
             this.btn_sound = new System.Windows.Forms.Button();
             this.label_tip = new System.Windows.Forms.Label();
-            this.raldeza = new System.Windows.Forms.Panel();
+            this.panel_logo = new System.Windows.Forms.Panel();
             this.label_title1 = new System.Windows.Forms.Label();
             this.button1 = new System.Windows.Forms.Button();
             this.label_title = new System.Windows.Forms.Label();
@@ -31,7 +31,7 @@ namespace laserPTZ
             this.panel_insert.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.contextMenuBar1)).BeginInit();
             this.panel_title.SuspendLayout();
-            this.raldeza.SuspendLayout();
+            this.panel_logo.SuspendLayout();
             this.SuspendLayout();
             // 
             // panel_insert
@@ -73,7 +73,7 @@ namespace laserPTZ
             this.panel_title.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.panel_title.Controls.Add(this.btn_sound);
             this.panel_title.Controls.Add(this.label_tip);
-            this.panel_title.Controls.Add(this.raldeza);
+            this.panel_title.Controls.Add(this.panel_logo);
             this.panel_title.Controls.Add(this.button1);
             this.panel_title.Controls.Add(this.label_title);
             this.panel_title.Controls.Add(this.btn_close);
@@ -120,16 +120,16 @@ namespace laserPTZ
             this.label_tip.Text = "报警图片下载成功";
             this.label_tip.Visible = false;
             // 
-            // raldeza
+            // panel_logo
             // 
-            this.raldeza.BackColor = System.Drawing.Color.FromArgb(41, 42, 73);
-            this.raldeza.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("raldeza.BackgroundImage")));
-            this.raldeza.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.raldeza.Controls.Add(this.label_title1);
-            this.raldeza.Location = new System.Drawing.Point(12, 7);
-            this.raldeza.Name = "raldeza";
-            this.raldeza.Size = new System.Drawing.Size(57, 39);
-            this.raldeza.TabIndex = 56;
+            this.panel_logo.BackColor = System.Drawing.Color.FromArgb(41, 42, 73);
+            this.panel_logo.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("panel_logo.BackgroundImage")));
+            this.panel_logo.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.panel_logo.Controls.Add(this.label_title1);
+            this.panel_logo.Location = new System.Drawing.Point(12, 7);
+            this.panel_logo.Name = "panel_logo";
+            this.panel_logo.Size = new System.Drawing.Size(57, 39);
+            this.panel_logo.TabIndex = 56;
             // 
             // label_title1
             // 
@@ -239,7 +239,7 @@ namespace laserPTZ
             ((System.ComponentModel.ISupportInitialize)(this.contextMenuBar1)).EndInit();
             this.panel_title.ResumeLayout(false);
             this.panel_title.PerformLayout();
-            this.raldeza.ResumeLayout(false);
+            this.panel_logo.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -252,7 +252,7 @@ namespace laserPTZ
         private DevComponents.DotNetBar.ContextMenuBar contextMenuBar1;
         public System.Windows.Forms.Panel panel_home;
         public System.Windows.Forms.Button button1;
-        public System.Windows.Forms.Panel raldeza;
+        public System.Windows.Forms.Panel panel_logo;
         private System.Windows.Forms.Label label_title1;
         private System.Windows.Forms.Label label_tip;
         public System.Windows.Forms.Button btn_sound;
