@@ -1073,14 +1073,14 @@ namespace laserPTZ
         /// 初始化
         /// </summary>
         /// <param name="args"></param>
-        public CtrlRealTime(string _trspUrl,int activeIndex)
+        public CtrlRealTime(string _rtspUrl,int activeIndex)
         {
             try
             {
                 InitializeComponent();
 
                 ctrlRealTime = this;
-                this.rtspUrl = _trspUrl;
+                this.rtspUrl = _rtspUrl;
                 index = activeIndex;
 
                 switch (CtrlHome.pictureBoxIndex)

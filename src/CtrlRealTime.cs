@@ -60,24 +60,24 @@ namespace laserPTZ
                 label_index.BringToFront();
 
 
-                Label label_face = new Label();
-                label_face.Text = "阈值ppm·m";
-                label_face.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
-                label_face.ForeColor = Color.White;
-                label_face.BackColor = Color.FromArgb(41, 42, 73);
-                label_face.Location = new Point(145, 0);
-                list_allPoint.Controls.Add(label_face);
-                label_face.BringToFront();
+                Label label_alarmValue = new Label();
+                label_alarmValue.Text = "阈值ppm·m";
+                label_alarmValue.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
+                label_alarmValue.ForeColor = Color.White;
+                label_alarmValue.BackColor = Color.FromArgb(41, 42, 73);
+                label_alarmValue.Location = new Point(145, 0);
+                list_allPoint.Controls.Add(label_alarmValue);
+                label_alarmValue.BringToFront();
 
 
-                Label label_control = new Label();
-                label_control.Text = "位置";
-                label_control.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
-                label_control.ForeColor = Color.White;
-                label_control.BackColor = Color.FromArgb(41, 42, 73);
-                label_control.Location = new Point(300, 0);
-                list_allPoint.Controls.Add(label_control);
-                label_control.BringToFront();
+                Label label_position = new Label();
+                label_position.Text = "位置";
+                label_position.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
+                label_position.ForeColor = Color.White;
+                label_position.BackColor = Color.FromArgb(41, 42, 73);
+                label_position.Location = new Point(300, 0);
+                list_allPoint.Controls.Add(label_position);
+                label_position.BringToFront();
 
 
 
@@ -135,34 +135,34 @@ namespace laserPTZ
                 pan.Location = new Point(0, 0);
                 this.dataGridView1.Controls.Add(pan);
 
-                Label label_id = new Label();
-                label_id.Text = "报警时间";
-                label_id.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
-                label_id.ForeColor = Color.White;
-                label_id.BackColor = Color.FromArgb(41, 42, 73);
-                label_id.Location = new Point(31, 0);
-                dataGridView1.Controls.Add(label_id);
-                label_id.BringToFront();
-
-
                 Label label_alarmTime = new Label();
-                label_alarmTime.Text = "浓度ppm·m";
+                label_alarmTime.Text = "报警时间";
                 label_alarmTime.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
                 label_alarmTime.ForeColor = Color.White;
                 label_alarmTime.BackColor = Color.FromArgb(41, 42, 73);
-                label_alarmTime.Location = new Point(110, 0);
+                label_alarmTime.Location = new Point(31, 0);
                 dataGridView1.Controls.Add(label_alarmTime);
                 label_alarmTime.BringToFront();
 
 
                 Label label_alarmValue = new Label();
-                label_alarmValue.Text = "报警方位";
+                label_alarmValue.Text = "浓度ppm·m";
                 label_alarmValue.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
                 label_alarmValue.ForeColor = Color.White;
                 label_alarmValue.BackColor = Color.FromArgb(41, 42, 73);
-                label_alarmValue.Location = new Point(200, 0);
+                label_alarmValue.Location = new Point(110, 0);
                 dataGridView1.Controls.Add(label_alarmValue);
                 label_alarmValue.BringToFront();
+
+
+                Label label_alarmDirection = new Label();
+                label_alarmDirection.Text = "报警方位";
+                label_alarmDirection.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
+                label_alarmDirection.ForeColor = Color.White;
+                label_alarmDirection.BackColor = Color.FromArgb(41, 42, 73);
+                label_alarmDirection.Location = new Point(200, 0);
+                dataGridView1.Controls.Add(label_alarmDirection);
+                label_alarmDirection.BringToFront();
 
 
                 Label label_alarmContent = new Label();
@@ -175,14 +175,14 @@ namespace laserPTZ
                 label_alarmContent.BringToFront();
 
 
-                Label label_alarmPitch = new Label();
-                label_alarmPitch.Text = "操作";
-                label_alarmPitch.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
-                label_alarmPitch.ForeColor = Color.White;
-                label_alarmPitch.BackColor = Color.FromArgb(41, 42, 73);
-                label_alarmPitch.Location = new Point(425, 0);
-                dataGridView1.Controls.Add(label_alarmPitch);
-                label_alarmPitch.BringToFront();
+                Label label_operate = new Label();
+                label_operate.Text = "操作";
+                label_operate.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold);
+                label_operate.ForeColor = Color.White;
+                label_operate.BackColor = Color.FromArgb(41, 42, 73);
+                label_operate.Location = new Point(425, 0);
+                dataGridView1.Controls.Add(label_operate);
+                label_operate.BringToFront();
 
                 Label label_withdrawAlarm = new Label();
                 label_withdrawAlarm.Text = "";
