@@ -1134,8 +1134,8 @@ namespace laserPTZ
                 panel_chart.Size = new Size(panel_chart.Width, (int)(0.30 * height));
                 panel_direction.Size = new Size(panel_chart.Width, (int)(0.335 * height));
                 panel_alarm.Size = new Size(panel_chart.Width, (int)(0.335 * height));
-                panel_direction.Location = new Point((int)(19), (int)(height * 0.303 + 7));
-                panel_alarm.Location = new Point((int)(19), (int)(height * 0.64 + 7));
+                panel_direction.Location = new Point(19, (int)(height * 0.303 + 7));
+                panel_alarm.Location = new Point(19, (int)(height * 0.64 + 7));
                 panel_video.Location = new Point(560, 7);
                 panel_ptz.Width = panel_video.Width - panel4.Width - 20;
 
@@ -1362,7 +1362,6 @@ namespace laserPTZ
         public void initChart()
         {
             this.chart1.Series["Series1"].Points.Clear();
-            System.Windows.Forms.DataVisualization.Charting.Series series = this.chart1.Series["Series1"];
             this.chart1.DataSource = null;
             this.chart1.Series["Series1"].XValueMember = "logTime";
             this.chart1.Series["Series1"].YValueMembers = "concentration";
@@ -1487,7 +1486,7 @@ namespace laserPTZ
         /// </summary>
         private unsafe void getAngle()
         {
-            if (ConfigHelper.GetAppConfig("controlType").ToString().Trim() == "1")
+            if (ConfigHelper.GetAppConfig("controlType").Trim() == "1")
             {//串行数据
                 int commHandle = -1;
                 try
@@ -1658,9 +1657,9 @@ namespace laserPTZ
             byte[] buff = new byte[7];
             Marshal.Copy(pRecvDataBuffer, buff, 0, (int)Math.Min(dwBufSize, 7));
 
-            float fvalue = (Convert.ToInt32(Convert.ToString(buff[4])) * 256 + Convert.ToInt32(Convert.ToString(buff[5]))) / 100.0f;
+            float fvalue = (buff[4] * 256 + buff[5]) / 100.0f;
 
-            if (Convert.ToString(buff[0]) == "255" && Convert.ToString(buff[1]) == "1" && Convert.ToString(buff[2]) == "0" && Convert.ToString(buff[3]) == "89")
+            if (buff[0] == 255 && buff[1] == 1 && buff[2] == 0 && buff[3] == 89)
             {//水平角度
                 this.Invoke(new EventHandler((c, d) => {
                     this.coordinateUc1.Value = fvalue;
@@ -1669,9 +1668,9 @@ namespace laserPTZ
                 }));
             }
             else
-            if (Convert.ToString(buff[0]) == "255" && Convert.ToString(buff[1]) == "1" && Convert.ToString(buff[2]) == "0" && Convert.ToString(buff[3]) == "91")
+            if (buff[0] == 255 && buff[1] == 1 && buff[2] == 0 && buff[3] == 91)
             {//垂直角度
-                fvalue = Convert.ToInt32(Convert.ToString(buff[4])) * 256 + Convert.ToInt32(Convert.ToString(buff[5]));
+                fvalue = buff[4] * 256 + buff[5];
                 this.Invoke(new EventHandler((c, d) => {
                     if (fvalue > 18000)
                     {
@@ -1688,7 +1687,7 @@ namespace laserPTZ
                 }));
             }
             else
-            if (Convert.ToString(buff[0]) == "83" && Convert.ToString(buff[1]) == "84")
+            if (buff[0] == 83 && buff[1] == 84)
             {//甲烷
                 byte[] recvBuff = new byte[35];
                 Marshal.Copy(pRecvDataBuffer, recvBuff, 0, (int)Math.Min(dwBufSize, 35));

@@ -125,7 +125,6 @@ namespace laserPTZ
                 if (dataGridView1.Columns.Count != 0) dataGridView1.Columns.Clear();
 
                 // The header strip is sized from panel_alarm, not from the grid itself.
-                int heigth = panel_alarm.Height;
                 int width = panel_alarm.Width;
 
                 //绘制表头蓝色背景
@@ -569,7 +568,7 @@ namespace laserPTZ
             struPlayInfo.hPlayWnd = pictureBox1.Handle;
             // Without an NVR the camera's own channel 1 is used. With an NVR the channel is taken
             // from the NVR channel list at this control's index.
-            struPlayInfo.lChannel = CtrlHome.hasNVR == "0" ? Int16.Parse("1") : CtrlHome.iChannelNum[index];//预览通道号
+            struPlayInfo.lChannel = CtrlHome.hasNVR == "0" ? 1 : CtrlHome.iChannelNum[index];//预览通道号
             struPlayInfo.dwStreamType = UInt32.Parse(CtrlHome.flow);//码流类型：0-主码流，1-子码流，2-码流3，3-码流4，以此类推
             struPlayInfo.dwLinkMode = 0;//连接方式：0- TCP方式，1- UDP方式，2- 多播方式，3- RTP方式，4-RTP/RTSP，5-RSTP/HTTP 
             struPlayInfo.bBlocked = true; //0- 非阻塞取流，1- 阻塞取流
@@ -592,7 +591,7 @@ namespace laserPTZ
             if (radio_ptz.Checked)
             {
                 radio_ptz.ForeColor = Color.White;
-                bak_ptz.BackgroundImage = (Bitmap)laserPTZ.Properties.Resources.标题框;
+                bak_ptz.BackgroundImage = laserPTZ.Properties.Resources.标题框;
                 radio_vedio.ForeColor = Color.Black;
                 bak_vedio.BackgroundImage = null;
                 radio_therod.ForeColor = Color.Black;
@@ -614,7 +613,7 @@ namespace laserPTZ
             if (radio_vedio.Checked)
             {
                 radio_vedio.ForeColor = Color.White;
-                bak_vedio.BackgroundImage = (Bitmap)laserPTZ.Properties.Resources.标题框;
+                bak_vedio.BackgroundImage = laserPTZ.Properties.Resources.标题框;
                 radio_ptz.ForeColor = Color.Black;
                 bak_ptz.BackgroundImage = null;
                 radio_therod.ForeColor = Color.Black;
@@ -646,7 +645,7 @@ namespace laserPTZ
                 panel_therod.Visible = true;
 
                 radio_therod.ForeColor = Color.White;
-                bak_therod.BackgroundImage = (Bitmap)laserPTZ.Properties.Resources.标题框;
+                bak_therod.BackgroundImage = laserPTZ.Properties.Resources.标题框;
                 radio_ptz.ForeColor = Color.Black;
                 bak_ptz.BackgroundImage = null;
                 radio_vedio.ForeColor = Color.Black;

@@ -238,7 +238,7 @@ namespace laserPTZ
         {
 
             // This local client hides the static WebSocketServer field of the same name.
-            WebSocket ws = new WebSocket(ConfigHelper.GetAppConfig("websocket").ToString().Trim());
+            WebSocket ws = new WebSocket(ConfigHelper.GetAppConfig("websocket").Trim());
             int count = 0;
             // Messages arrive on the WebSocket's own thread; they are handled on the UI thread,
             // which owns the controls they change (Mono's drawing breaks when two threads paint).

@@ -247,18 +247,10 @@ namespace laserPTZ
 				{
 					// The new name is percent-escaped and sent untrimmed, although only its
 					// trimmed form is checked for emptiness.
-					string dataPar = string.Concat(new string[]
-					{
-						"?deviceIp=",
-						this.selectIP,
-						"&command=cruiseEdit&cruiseValue=",
-						this.selectValue,
-						"&cruiseName=",
-						Uri.EscapeDataString(this.txt_name.Text)
-					});
+					string dataPar = "?deviceIp=" + this.selectIP + "&command=cruiseEdit&cruiseValue=" + this.selectValue + "&cruiseName=" + Uri.EscapeDataString(this.txt_name.Text);
 					// Only an empty reply is treated as a server failure; any other text counts as
 					// success.
-					string text = Http.http("http://" + ConfigHelper.GetAppConfig("server").ToString().Trim() + "/HCNet/cruiseRoute" + dataPar, "POST", null);
+					string text = Http.http("http://" + ConfigHelper.GetAppConfig("server").Trim() + "/HCNet/cruiseRoute" + dataPar, "POST", null);
 					if (text == "")
 					{
 						MessageBox.Show("服务器异常");

@@ -16,8 +16,7 @@ namespace laserPTZ.AI
         public static ResponseData convertToObject(String str)
         {
             //Scoket 返回数据
-            ResponseData ob =JsonConvert.DeserializeObject<ResponseData>(str);
-            return ob;
+            return JsonConvert.DeserializeObject<ResponseData>(str);
         }
     }
 }

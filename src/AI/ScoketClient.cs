@@ -166,7 +166,7 @@ namespace laserPTZ.AI
 					// Enum.Parse throws when class_id is not an EnumClassType name or value, and
 					// the message box then interrupts drawing of the remaining boxes.
 					String text = Enum.Parse(typeof(EnumClassType), msg.Class_id) + ":" + msg.Confidence;//获取分类和概率
-					Scalar clr = getColor(); ;//线条颜色
+					Scalar clr = getColor();//线条颜色
                     Cv2.Rectangle(mat, new OpenCvSharp.Point(pointX, pointY), new OpenCvSharp.Point(pointWidth, pointHeight), clr, 2, LineTypes.Link8, 0);
 					//添加文字  
 					Cv2.PutText(mat, text, new OpenCvSharp.Point(pointX, pointY - 2), HersheyFonts.HersheySimplex, 1, clr, 2);
