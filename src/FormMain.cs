@@ -88,8 +88,8 @@ namespace laserPTZ
 
                     string m_path = ConfigHelper.GetAppConfig("saveImagePath").Trim() + devName + "\\" + fileName + ".mp4";
 
-                    int count = 1;
-                    CHCNetSDK.NET_DVR_MakeKeyFrame(m_lUserID, count);
+                    int lChannel = 1;//通道号
+                    CHCNetSDK.NET_DVR_MakeKeyFrame(m_lUserID, lChannel);
 
                     int realHandle = -1;
                     // Maps the camera index to whichever of the four on-screen preview windows
@@ -199,13 +199,13 @@ namespace laserPTZ
                 lpJpegPara.wPicSize = 0xff;
 
                 //JPEG抓图，保存为程序目录下的文件
-                string str1 = DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".jpg";
-                if (CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID, lChannel, ref lpJpegPara, str1))
+                string fileName = DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".jpg";
+                if (CHCNetSDK.NET_DVR_CaptureJPEGPicture(m_lUserID, lChannel, ref lpJpegPara, fileName))
                 {
                     // The capture call is given only a bare file name, yet the file is read back
                     // from the startup folder. The process working directory must therefore be the
                     // startup folder.
-                    FileStream fileStream = new FileStream(Application.StartupPath + "\\" + str1, FileMode.Open);
+                    FileStream fileStream = new FileStream(Application.StartupPath + "\\" + fileName, FileMode.Open);
                     byte[] bytes = new byte[fileStream.Length];
                     fileStream.Read(bytes, 0, bytes.Length);
                     fileStream.Close();
@@ -226,10 +226,10 @@ namespace laserPTZ
                     fon.Dispose();
                     // Names carry one-second resolution, so two captures in the same second
                     // overwrite each other.
-                    bmp.Save(ConfigHelper.GetAppConfig("saveImagePath").Trim() + str1, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    bmp.Save(ConfigHelper.GetAppConfig("saveImagePath").Trim() + fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                     bmp.Dispose();
                     bmp = null;
-                    File.Delete(Application.StartupPath + "\\" + str1);
+                    File.Delete(Application.StartupPath + "\\" + fileName);
                 }
             }).Start();
         }
