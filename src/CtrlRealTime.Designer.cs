@@ -1171,18 +1171,26 @@ namespace laserPTZ
                 }
                 finally
                 {
-                    FormMain.formMain.Invoke(new EventHandler((c, d) => {
-                        Point tranP = new Point(Screen.PrimaryScreen.Bounds.Width - pictureBox1.Width / 2 - 80, Screen.PrimaryScreen.Bounds.Height / 2 - 135);
-                        _tranForm.Location = tranP;
-                        _tranForm.Size = this.Size;
-                        _tranForm.Owner = this.ParentForm;//设置主窗体
-                        _tranForm.Dock = DockStyle.Fill;
-                        _tranForm.Show();
-                        _tranForm.BringToFront();
-                    }));
+                    showTranForm();
                 }
             }));
             thread1.Start();//启动线程
+        }
+
+        /// <summary>
+        /// 在界面线程上放置并显示透明浮层
+        /// </summary>
+        private void showTranForm()
+        {
+            FormMain.formMain.Invoke(new EventHandler((c, d) => {
+                Point tranP = new Point(Screen.PrimaryScreen.Bounds.Width - pictureBox1.Width / 2 - 80, Screen.PrimaryScreen.Bounds.Height / 2 - 135);
+                _tranForm.Location = tranP;
+                _tranForm.Size = this.Size;
+                _tranForm.Owner = this.ParentForm;//设置主窗体
+                _tranForm.Dock = DockStyle.Fill;
+                _tranForm.Show();
+                _tranForm.BringToFront();
+            }));
         }
 
         /// <summary>
@@ -1340,16 +1348,7 @@ namespace laserPTZ
                     }
                     finally
                     {
-
-                        FormMain.formMain.Invoke(new EventHandler((c, d) => {
-                            Point tranP = new Point(Screen.PrimaryScreen.Bounds.Width - pictureBox1.Width / 2 - 80, Screen.PrimaryScreen.Bounds.Height / 2 - 135);
-                            _tranForm.Location = tranP;
-                            _tranForm.Size = this.Size;
-                            _tranForm.Owner = this.ParentForm;//设置主窗体
-                            _tranForm.Dock = DockStyle.Fill;
-                            _tranForm.Show();
-                            _tranForm.BringToFront();
-                        }));
+                        showTranForm();
                     }
                 }));
                 thread1.Start();//启动线程
